@@ -39,7 +39,7 @@ public class Clickk : MonoBehaviour {
 			menzil = 64;
 		}
 		aimIndicator.GetComponent<Image>().enabled=false;
-		GetComponent<diger>().aa = aimIndicator.transform;
+		GetComponent<diger>().MovingPiece = aimIndicator.transform;
 		GetComponent<LineRenderer>().enabled = false;
 		lineBack.enabled = true;
 		lineFront.enabled = true;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using GooglePlayGames;
-using GooglePlayGames.BasicApi;
 public class bitis : MonoBehaviour
 {
     public Text CountdownText;
