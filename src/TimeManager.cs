@@ -30,7 +30,7 @@ public class TimeManager : MonoBehaviour {
     public Transform Panel;
 
     // URL to get time from
-    private string _url = "https://www.worldtimeserver.com/time-zones/eet";
+    public string _url = "https://www.worldtimeserver.com/time-zones/eet";
 
     // Singleton creation
     public static TimeManager sharedInstance = null;
@@ -58,6 +58,7 @@ public class TimeManager : MonoBehaviour {
             int wordsEnd = _timeData.Substring(wordsStart).IndexOf("</span>");
 
             string Timme = _timeData.Substring(wordsStart, wordsEnd);
+            _currentTime = Timme.Trim();
             if (Timme.Contains(" ")) {
                 Timme = Timme.Replace(" ", string.Empty);
             }
@@ -82,6 +83,7 @@ public class TimeManager : MonoBehaviour {
             wordsStart = _timeData.IndexOf("<span class=\"font6\">") + 20;
             wordsEnd = _timeData.Substring(wordsStart).IndexOf("</span>");
             Timme = _timeData.Substring(wordsStart, wordsEnd);
+            _currentDate = Timme.Trim();
             if (Timme.Contains(" ")) {
                 Timme = Timme.Replace(" ", string.Empty);
 

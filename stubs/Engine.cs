@@ -226,13 +226,14 @@ namespace UnityEngine
         internal static void RequestLoad(int level) { pendingLevel = level; }
 
         /// <summary>Builds the requested scene again; objects kept by DontDestroyOnLoad stay.</summary>
-        public static void LoadPending()
+        public static bool LoadPending()
         {
-            if (pendingLevel < 0) return;
+            if (pendingLevel < 0) return false;
             int level = pendingLevel;
             pendingLevel = -1;
             foreach (GameObject g in objects.ToArray()) if (g.transform.parent == null && !g.keep) g.Kill();
             LoadScene(level);
+            return true;
         }
 
         public static void Frame()
@@ -242,18 +243,27 @@ namespace UnityEngine
             inFrame = true;
             foreach (Action a in nextFrame.ToArray()) { nextFrame.Remove(a); a(); }
             behaviours.RemoveAll(b => b.destroyed);
-            for (List<MonoBehaviour> starting; (starting = behaviours.Where(b => !b.started && Live(b)).ToList()).Count > 0;)
-                foreach (MonoBehaviour b in starting) if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
+            Starts();
             Each("Update");
             foreach (Pending p in invokes.Where(p => p.due <= Time.time).ToList())
                 if (invokes.Remove(p) && !p.owner.destroyed) Call(p.owner, p.method);
             Resume(r => r.wait == null && r.frame < frameCount || r.wait is WaitForSeconds && r.until <= Time.time || r.wait is WWW);
             Each("LateUpdate");
             Resume(r => r.wait is WaitForEndOfFrame);
+            Starts();
             frameCount++;
             inFrame = false;
             Input.EndFrame();
             LoadPending();
+        }
+
+        /// <summary>Start for each script that is enabled and active and has not started; at the end
+        /// of the frame too, so that a script enabled during the frame starts before the physics
+        /// reports its next contacts.</summary>
+        static void Starts()
+        {
+            for (List<MonoBehaviour> starting; (starting = behaviours.Where(b => !b.started && Live(b)).ToList()).Count > 0;)
+                foreach (MonoBehaviour b in starting) if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
         }
 
         static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
