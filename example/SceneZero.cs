@@ -160,7 +160,8 @@ public static class SceneZero
         Purchaser store = Make("Store", null, 0, 0, typeof(Purchaser)).GetComponent<Purchaser>();
         BuildDailyReward();
 
-        // Levels: 20 missions, target-zone ones at even and knock-down ones at odd indexes.
+        // Levels: 20 missions, target-zone ones at even and knock-down ones at odd indexes; the last one
+        // is a target zone too, so that both kinds reach their end of a chapter (nextMission 10 and 20).
         mission1 root = levelsObject.GetComponent<mission1>();
         root.rek = ads;
         root.tutorialControll = tutorial.transform;
@@ -172,7 +173,7 @@ public static class SceneZero
         for (int i = 0; i < 20; i++)
         {
             GameObject mission = Make("Mission" + i, levels, 0, 0);
-            if (i % 2 == 0)
+            if (i % 2 == 0 || i == 19)
             {
                 GameObject zone = Make("Zone" + i, mission.transform, 8, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(bitis));
                 zone.GetComponent<BoxCollider2D>().isTrigger = true;
