@@ -55,7 +55,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
             foreach (Type t in types) if (t != typeof(RectTransform)) AddComponent(t);
         }
-        public GameObject(string name) : this(name, new Type[0]) { }
 
         Component Attach(Component c)
         {
@@ -133,7 +132,6 @@ namespace UnityEngine
         Vector3 local, angles;
         public Vector3 localScale = Vector3.one;
 
-        public Vector3 localPosition { get { return local; } set { local = value; } }
         public Vector3 position
         {
             get { return parentTransform == null ? local : parentTransform.position + local; }

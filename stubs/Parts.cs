@@ -56,7 +56,6 @@ namespace UnityEngine
             set { while (positions.Count < value) positions.Add(Vector3.zero); positions.RemoveRange(value, positions.Count - value); }
         }
         public void SetPosition(int index, Vector3 position) { positions[index] = position; }
-        public Vector3 GetPosition(int index) { return positions[index]; }
     }
 
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
@@ -93,8 +92,6 @@ namespace UnityEngine
         public Collision2D(GameObject other, Vector2 relativeVelocity) { gameObject = other; this.relativeVelocity = relativeVelocity; }
         public GameObject gameObject { get; private set; }
         public Transform transform { get { return gameObject.transform; } }
-        public Collider2D collider { get { return gameObject.GetComponent<Collider2D>(); } }
-        public Rigidbody2D rigidbody { get { return gameObject.GetComponent<Rigidbody2D>(); } }
         public Vector2 relativeVelocity { get; private set; }
     }
 }
