@@ -239,7 +239,11 @@ namespace UnityEngine
             Time.time = frameCount * FrameTime;
             Time.deltaTime = FrameTime;
             inFrame = true;
-            foreach (Action a in nextFrame.ToArray()) { nextFrame.Remove(a); a(); }
+            foreach (Action a in nextFrame.ToArray())
+            {
+                nextFrame.Remove(a);
+                try { a(); } catch (Exception e) { Debug.LogException(e); }
+            }
             behaviours.RemoveAll(b => b.destroyed);
             Starts();
             Each("Update");
