@@ -82,7 +82,7 @@ public class Clickk : MonoBehaviour {
 			}
 			launchAngle = Mathf.Atan((lineBack.transform.position.y - transform.position.y) / (lineBack.transform.position.x - transform.position.x));
 			launchPower = Vector2.Distance(lineBack.transform.position,transform.position)/4f*100;
-			mousePoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+			mousePoint = Camera.main.ScreenToWorldPoint(Input.touchCount > 0 ? (Vector3)Input.GetTouch(0).position : Input.mousePosition);
 			aimIndicator.rectTransform.position = Camera.main.WorldToScreenPoint(mousePoint);
 			Timme+=Time.deltaTime;
 			if (lastPos == mousePoint && Timme>0.5f)
@@ -201,6 +201,10 @@ public class Clickk : MonoBehaviour {
 	public Transform cameraRig;
 	void OnMouseUp()
 	{
+		if (!click)
+		{
+			return;
+		}
 		aimIndicator.GetComponent<Image>().enabled=true;
 		click = false;
 		GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;

@@ -65,7 +65,7 @@ public class Rotta : MonoBehaviour {
         }
         else
         {
-            transform.eulerAngles = Vector3.Lerp(transform.eulerAngles, Vector3.zero, Time.deltaTime * 10f);
+            transform.eulerAngles = new Vector3(Mathf.LerpAngle(transform.eulerAngles.x, 0, Time.deltaTime * 10f), Mathf.LerpAngle(transform.eulerAngles.y, 0, Time.deltaTime * 10f), Mathf.LerpAngle(transform.eulerAngles.z, 0, Time.deltaTime * 10f));
         }
     }
 

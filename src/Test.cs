@@ -126,7 +126,7 @@ IEnumerator delayedShare(string screenShotPath, string text)
 	public void RestartSon()
 	{
 
-		PlayerPrefs.SetInt("nextMission",PlayerPrefs.GetInt("nextMission")-1);
+		PlayerPrefs.SetInt("nextMission",Mathf.Max(0,PlayerPrefs.GetInt("nextMission")-1));
 		Analytics.CustomEvent("Restart");
 		PlayerPrefs.SetInt("RestartSayisi",PlayerPrefs.GetInt("RestartSayisi")+1);
 		Application.LoadLevel(0);

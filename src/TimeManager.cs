@@ -54,8 +54,13 @@ public class TimeManager : MonoBehaviour {
             yield return www;
             //取得saat 分 saniye
             _timeData = www.text;
+            www.Dispose();
             int wordsStart = _timeData.IndexOf("<span id=\"theTime\" class=\"fontTS\"") + 34;
-            int wordsEnd = _timeData.Substring(wordsStart).IndexOf("</span>");
+            int wordsEnd = wordsStart < 34 ? -1 : _timeData.Substring(wordsStart).IndexOf("</span>");
+            if (wordsEnd < 0) {
+                Debug.Log("Saat okunamadi: " + _url);
+                yield break;
+            }
 
             string Timme = _timeData.Substring(wordsStart, wordsEnd);
             _currentTime = Timme.Trim();
@@ -81,7 +86,11 @@ public class TimeManager : MonoBehaviour {
                 Saniye = (int)(float.Parse(Timme[7].ToString()) * 10) + (int)float.Parse(Timme[8].ToString());
             }
             wordsStart = _timeData.IndexOf("<span class=\"font6\">") + 20;
-            wordsEnd = _timeData.Substring(wordsStart).IndexOf("</span>");
+            wordsEnd = wordsStart < 20 ? -1 : _timeData.Substring(wordsStart).IndexOf("</span>");
+            if (wordsEnd < 0) {
+                Debug.Log("Tarih okunamadi: " + _url);
+                yield break;
+            }
             Timme = _timeData.Substring(wordsStart, wordsEnd);
             _currentDate = Timme.Trim();
             if (Timme.Contains(" ")) {
@@ -113,6 +122,7 @@ public class TimeManager : MonoBehaviour {
 
                     if (i == MonthName.Length - 1) {
                         Day = gunte;
+                        MonthName = MonthName.Substring(0, i);
                     } else {
                         Day = gunte * 10 + (int)float.Parse(MonthName[i + 1].ToString());
                         i = MonthName.Length;
@@ -138,7 +148,7 @@ public class TimeManager : MonoBehaviour {
         }
 
 
-        if (PlayerPrefs.GetInt("DailyDay") == AyCeker[PlayerPrefs.GetInt("DailyMonth")] && MonthName == AyIsimleri[(PlayerPrefs.GetInt("DailyMonth") + 1) % AyIsimleri.Length]) {
+        if (PlayerPrefs.GetInt("DailyDay") == AyCeker[PlayerPrefs.GetInt("DailyMonth")] && MonthName == AyIsimleri[(PlayerPrefs.GetInt("DailyMonth") + 1) % AyIsimleri.Length] && Day == 1) {
             if (PlayerPrefs.GetInt("DailyMonth") != 11) {
                 if (MonthName == AyIsimleri[PlayerPrefs.GetInt("DailyMonth") + 1] && Day == 1) {
                     if (PlayerPrefs.GetInt("DailyKac") < 7) {

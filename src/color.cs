@@ -13,7 +13,7 @@ public class color : MonoBehaviour {
 	void Update () {
         if (green)
         {
-            GetComponent<Text>().color = Color.LerpUnclamped(GetComponent<Text>().color, Green, 40 * Time.deltaTime);
+            GetComponent<Text>().color = Color.Lerp(GetComponent<Text>().color, Green, 40 * Time.deltaTime);
             if (GetComponent<Text>().color == Green)
             {
                 green = false;
@@ -21,7 +21,7 @@ public class color : MonoBehaviour {
         }
         else
         {
-            GetComponent<Text>().color = Color.LerpUnclamped(GetComponent<Text>().color, Red, 40 * Time.deltaTime);
+            GetComponent<Text>().color = Color.Lerp(GetComponent<Text>().color, Red, 40 * Time.deltaTime);
             if (GetComponent<Text>().color == Red)
             {
                 green = true;

@@ -182,17 +182,16 @@ public class diger : MonoBehaviour
             }
             else//Eğer setFixedJointt2D componenti varsa
             {
-                bool otherBody = false;
+                bool otherBody = true;
 
 
                 joints = GetComponents<FixedJoint2D>();
                 for (int i = 0; i < joints.Length; i++)
                 {
-                    // otherBody turns true as soon as any existing joint targets a different body.
-                    // A joint is skipped only when every joint already targets the hit body.
-                    if (joints[i].connectedBody != col.transform.GetComponent<Rigidbody2D>())
+                    // A body that an existing joint already targets gets no second joint.
+                    if (joints[i].connectedBody == col.transform.GetComponent<Rigidbody2D>())
                     {
-                        otherBody = true;
+                        otherBody = false;
                     }
                 }
                 if (otherBody == true)
@@ -212,7 +211,10 @@ public class diger : MonoBehaviour
             if (col.transform.GetComponent<dogru>() != null && col.transform.GetComponent<dogru>().Evet == true)//Çarpıştığın nesne tamam değişkeni true ise bu nesneyi yeşil renk yap.
             {
                 GetComponent<SpriteRenderer>().color = Color.green;
-                gameObject.AddComponent<dogru>();
+                if (GetComponent<dogru>() == null)
+                {
+                    gameObject.AddComponent<dogru>();
+                }
                 Normal.enabled = true;
                 Yapiskan.enabled = true;
                 Normal.GetComponent<Image>().color = Color.white;
@@ -232,7 +234,10 @@ public class diger : MonoBehaviour
             // then passes green back to the hit stone.
             if (col.transform.GetComponent<diger>() != null && col.transform.GetComponent<diger>().Normal && GetComponent<dogru>() != null)
             {
-                col.gameObject.AddComponent<dogru>();
+                if (col.transform.GetComponent<dogru>() == null)
+                {
+                    col.gameObject.AddComponent<dogru>();
+                }
                 col.transform.GetComponent<SpriteRenderer>().color = Color.green;
             }
         }

@@ -6,6 +6,9 @@ public class reklamlar : MonoBehaviour {
 	public Image TipsPanel;
 	void Start () {
 		DontDestroyOnLoad (gameObject);
+		if (Time.time == 0) {
+			PlayerPrefs.SetFloat ("LastAdsTime", 0);
+		}
 		HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 		if (PlayerPrefs.GetInt ("Tips") == 0) {
 		HZIncentivizedAd.Fetch();

@@ -27,8 +27,34 @@ public class DailyRewardTests
 
         TimeManager daily = Get<TimeManager>("DailyReward");
         Assert.Matches(@"^\d{1,2}:\d\d:\d\d [AP]M$", daily.getCurrentTimeNow());
-        Assert.Matches(@"^[A-Z][a-z]+day, " + daily.MonthName + " " + daily.Day.ToString("00") + @", \d{4}$", daily.getCurrentDateNow());
+        Assert.Matches(@"^[A-Z][a-z]+day, " + daily.MonthName + " " + daily.Day + @", \d{4}$", daily.getCurrentDateNow());
         Assert.Contains(daily.Saat, new[] { before.Hour % 12, after.Hour % 12, before.Hour % 12 + 12, after.Hour % 12 + 12 });
+    }
+
+    [Fact]
+    public void ASingleDigitDayIsReadAndAPageThatCannotBeReadChangesNothing()
+    {
+        using (TimePage page = new TimePage(() => new DateTime(2026, 3, 5, 9, 4, 7)))
+        {
+            Game g = new Game("DailyDay=4", "DailyMonth=2", "DailyKac=3");
+            Get<TimeManager>("DailyReward")._url = page.Url;
+            g.Do("wait 1.1");
+            Assert.Equal("March", Get<TimeManager>("DailyReward").MonthName);
+            Assert.Equal(5, Pref("DailyDay"));
+            Assert.Equal(2, Pref("DailyMonth"));
+            Assert.Equal(4, Pref("DailyKac"));
+        }
+
+        TimePage gone = new TimePage();
+        gone.Dispose();
+        Game failed = new Game("DailyDay=4", "DailyMonth=2", "DailyKac=3");
+        Get<TimeManager>("DailyReward")._url = gone.Url;
+        string read = failed.Do("wait 1.1");
+        Assert.DoesNotContain("Exception", read);
+        Assert.Contains("Saat okunamadi", read);
+        Assert.Equal(3, Pref("DailyKac"));
+        Assert.Equal(4, Pref("DailyDay"));
+        Assert.False(Obj("RewardPanel").activeSelf);
     }
 
     [Theory]
@@ -36,6 +62,7 @@ public class DailyRewardTests
     [InlineData(3, 2, 4, "March", 5, 1, 500)]
     [InlineData(4, 2, 7, "March", 5, 1, 500)]
     [InlineData(31, 0, 2, "February", 1, 3, 1000)]
+    [InlineData(31, 0, 2, "February", 5, 1, 500)]
     [InlineData(31, 11, 5, "January", 1, 6, 3000)]
     public void ConsecutiveDaysClimbAndAGapStartsOver(int savedDay, int savedMonth, int savedKac, string month, int day, int kac, int money)
     {

@@ -140,6 +140,11 @@ public class MenuTests
         Assert.NotEqual(label, Get<Text>("LabelPlay").color);
         Assert.NotEqual(Color.white, Get<SpriteRenderer>("Zone0").color);
         Assert.Contains("Open URL: https://drive.google.com/file/d/PRIVACY_POLICY_FILE_ID/view?usp=sharing", g.Do("click Privacy"));
+
+        g = new Game();
+        Obj("Play").transform.eulerAngles = new Vector3(0, 0, 350);
+        g.Do("frames 1");
+        Assert.InRange(Obj("Play").transform.eulerAngles.z, 350, 360);
     }
 
     [Fact]

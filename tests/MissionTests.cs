@@ -143,5 +143,10 @@ public class MissionTests
         Assert.Equal(2, Pref("RestartSayisi"));
         Assert.True(Obj("Mission2").activeInHierarchy);
         Assert.False(Obj("Mission3").activeSelf);
+
+        g = new Game();
+        g.Do("click RestartPrev");
+        Assert.Equal(0, Pref("nextMission"));
+        Assert.True(Obj("Mission0").activeInHierarchy);
     }
 }

@@ -50,6 +50,13 @@ public class ServiceTests
         Assert.Contains("Ads: showing a video ad", g.Do("wait 31", "call Ads video"));
         Assert.Equal(2, Pref("reklamsayisi"));
 
+        g = new Game();
+        g.Do("wait 70", "call Ads intersitial");
+        g = g.Again();
+        Assert.Contains("Ads: showing a interstitial ad", g.Do("wait 61", "call Ads intersitial"));
+        g = g.Again();
+        Assert.Contains("Ads: showing a video ad", g.Do("wait 61", "call Ads video"));
+
         g = new Game("NoAds=1");
         Assert.DoesNotContain("Ads: interstitial", g.Started);
         Assert.DoesNotContain("Ads:", g.Do("call Ads intersitial", "call Ads video"));
