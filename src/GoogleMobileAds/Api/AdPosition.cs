@@ -1,12 +1,5 @@
 namespace GoogleMobileAds.Api
 {
-    public enum Gender
-    {
-        Unknown,
-        Male,
-        Female,
-    }
-    
     public enum AdPosition
     {
     Top,
