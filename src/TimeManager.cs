@@ -52,7 +52,7 @@ public class TimeManager : MonoBehaviour {
         if (!test) {
             WWW www = new WWW(_url);
             yield return www;
-            //取得saat 分 saniye
+            //saat dakika saniye
             _timeData = www.text;
             www.Dispose();
             int wordsStart = _timeData.IndexOf("<span id=\"theTime\" class=\"fontTS\"") + 34;
@@ -127,11 +127,11 @@ public class TimeManager : MonoBehaviour {
                         Day = gunte * 10 + (int)float.Parse(MonthName[i + 1].ToString());
                         i = MonthName.Length;
                         int kacinci02 = MonthName.Length - 2;
-                        string bbb = "";
+                        string ayIsmi = "";
                         for (int d = 0; d < kacinci02; d++) {
-                            bbb += MonthName[d];
+                            ayIsmi += MonthName[d];
                         }
-                        MonthName = bbb;
+                        MonthName = ayIsmi;
                     }
                 } catch (System.Exception) {
 
