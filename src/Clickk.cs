@@ -115,24 +115,24 @@ public class Clickk : MonoBehaviour {
 			velocityX = launchPower *  Mathf.Cos(launchAngle);
 
 			GetComponent<LineRenderer>().positionCount = menzil;
-			for (int by = 0; by < GetComponent<LineRenderer>().positionCount; by++)
+			for (int i = 0; i < GetComponent<LineRenderer>().positionCount; i++)
 			{
-				if (by==0)
+				if (i==0)
 				{
-					GetComponent<LineRenderer>().SetPosition(by,transform.position);
+					GetComponent<LineRenderer>().SetPosition(i,transform.position);
 				}
 				else
 				{
-					timeFraction = by/16f;
+					timeFraction = i/16f;
 					if (transform.position.x > lineBack.transform.position.x)
 					{
-						trajectoryPoints.GetChild(by).transform.position = new Vector2(transform.position.x - velocityX/4.1f * timeFraction,transform.position.y-velocityY/4.2f * timeFraction  -4.905f * timeFraction * timeFraction);
-					trajectoryPoints.GetChild(by).transform.localScale = Vector3.one* (GetComponent<LineRenderer>().positionCount-by)/GetComponent<LineRenderer>().positionCount;
+						trajectoryPoints.GetChild(i).transform.position = new Vector2(transform.position.x - velocityX/4.1f * timeFraction,transform.position.y-velocityY/4.2f * timeFraction  -4.905f * timeFraction * timeFraction);
+					trajectoryPoints.GetChild(i).transform.localScale = Vector3.one* (GetComponent<LineRenderer>().positionCount-i)/GetComponent<LineRenderer>().positionCount;
 					}
 					else
 					{
-						trajectoryPoints.GetChild(by).transform.position = new Vector2(transform.position.x + velocityX/4.1f * timeFraction,transform.position.y+velocityY/4.2f * timeFraction  -4.905f * timeFraction * timeFraction);
-						trajectoryPoints.GetChild(by).transform.localScale = Vector3.one* (GetComponent<LineRenderer>().positionCount-by)/GetComponent<LineRenderer>().positionCount;
+						trajectoryPoints.GetChild(i).transform.position = new Vector2(transform.position.x + velocityX/4.1f * timeFraction,transform.position.y+velocityY/4.2f * timeFraction  -4.905f * timeFraction * timeFraction);
+						trajectoryPoints.GetChild(i).transform.localScale = Vector3.one* (GetComponent<LineRenderer>().positionCount-i)/GetComponent<LineRenderer>().positionCount;
 					}
 					
 				}
