@@ -92,7 +92,7 @@ public class bitis : MonoBehaviour
         CountdownText.text = string.Empty;
         try
         {
-            Social.ReportScore(PlayerPrefs.GetInt("Yapiskan") * 350L + PlayerPrefs.GetInt("Normal") * 100, Lead[PlayerPrefs.GetInt("nextMission")], (bool success2) =>
+            Social.ReportScore(PlayerPrefs.GetInt("Yapiskan") * 350L + PlayerPrefs.GetInt("Normal") * 100, Lead[PlayerPrefs.GetInt("nextMission")], (bool success) =>
             {
                 PlayGamesPlatform.Instance.ShowLeaderboardUI(Lead[PlayerPrefs.GetInt("nextMission")]);
             });

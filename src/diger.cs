@@ -196,7 +196,7 @@ public class diger : MonoBehaviour
                 }
                 if (otherBody == true)
                 {
-                    FixedJoint2D fj = gameObject.AddComponent<FixedJoint2D>() as FixedJoint2D;
+                    FixedJoint2D fj = gameObject.AddComponent<FixedJoint2D>();
                     fj.connectedBody = col.transform.GetComponent<Rigidbody2D>();
                     if (col.transform.GetComponent<diger>() != null)
                     {

@@ -91,7 +91,7 @@ public class mission1 : MonoBehaviour
             }
             if (kontrol)
             {
-                Bitis.transform.parent.GetChild(0).GetChild(1).GetComponent<Text>().text = "%" + ((int)(((float)devrilen / (float)transform.childCount) * 100)).ToString();
+                Bitis.transform.parent.GetChild(0).GetChild(1).GetComponent<Text>().text = "%" + ((int)(((float)devrilen / transform.childCount) * 100)).ToString();
                 Bitis.transform.parent.GetChild(0).GetChild(0).GetComponent<RectTransform>().sizeDelta =
                     new Vector2(Bitis.transform.parent.GetChild(0).GetComponent<RectTransform>().sizeDelta.x * (devrilen / (float)transform.childCount), 100);
             }
@@ -126,7 +126,7 @@ public class mission1 : MonoBehaviour
         try
         {
             Social.ReportScore(PlayerPrefs.GetInt("Yapiskan") * 350L + PlayerPrefs.GetInt("Normal") * 100
-                    , Lead[PlayerPrefs.GetInt("nextMission")], (bool success2) =>
+                    , Lead[PlayerPrefs.GetInt("nextMission")], (bool success) =>
                     {
                         GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI(Lead[PlayerPrefs.GetInt("nextMission")]);
 
